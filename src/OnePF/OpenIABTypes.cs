@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace OnePF
 {
     /// <summary>
@@ -19,4 +22,25 @@ namespace OnePF
         VERIFY_SKIP                 = 1,
         VERIFY_ONLY_KNOWN           = 2
     };
+
+    /// <summary>
+    /// Settings handed to IOpenIAB.init.
+    /// </summary>
+    public class Options
+    {
+        // Store name to the key of that store.
+        public Dictionary<String, String> storeKeys = new Dictionary<String, String>();
+        public OptionsVerifyMode verifyMode;
+        public SearchStrategy storeSearchStrategy;
+    }
+
+    /// <summary>
+    /// A purchase, handed to IOpenIAB.consumeProduct.
+    /// </summary>
+    public class Purchase
+    {
+        public String sku;
+        // The extra data given to the purchase flow, returned after a successful purchase.
+        public String developerPayload;
+    }
 }
