@@ -73,13 +73,17 @@ public class SharingMenu : MonoBehaviour
         
         yield return www;
         
-        // On a failed download the file is left as is, so the share sheet still gets the image
-        // written by an earlier run, or a path with no file on the first run.
+        // On a failed download nothing is shared, so the share sheet never gets a stale image or a
+        // path with no file.
         if( www != null && www.isDone && www.error == null )
         {
             FileStream fout = new FileStream( path, FileMode.Create );	// записываем файл в устройство
             fout.Write( www.bytes, 0, www.bytes.Length );
             fout.Close();
+        }
+        else
+        {
+            yield break;
         }
         
         AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");

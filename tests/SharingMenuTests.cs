@@ -56,11 +56,11 @@ public class SharingMenuTests
         Assert.StartsWith( intent, shared );
         Assert.EndsWith( ".setType(image/*))", shared.TrimEnd() );
 
-        // With the server stopped the download fails: the file stays as it was and the intent still goes out.
+        // With the server stopped the download fails: the file stays as it was and nothing is shared.
         shared = Run( new SharingMenu().ShareGIFAndroid );
 
         Assert.Equal( picture, File.ReadAllBytes( path ) );
-        Assert.StartsWith( intent, shared );
+        Assert.Equal( "", shared );
     }
 
     // Returns what the share button wrote to standard output.
