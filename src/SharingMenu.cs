@@ -45,7 +45,7 @@ public class SharingMenu : MonoBehaviour
         
         // The starting value equals the first link, so any value outside 0 to 3 still yields a
         // valid link.
-        String gifLink = "http://s016.radikal.ru/i336/1610/3a/a25118dd22fc.png";
+        String gifLink = imagesLink1;
         
         if( imgRandom == 0 )
         {
